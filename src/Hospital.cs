@@ -1,0 +1,41 @@
+using UnityEngine;
+
+public class Hospital : MonoBehaviour {
+	private MoveBehaviour MoveBehaviourScript;
+	private GameObject Player;
+
+	public GameObject Injured;
+	public GameObject hospital;
+	public GameObject Enemy;
+	public GameObject DroDes;
+	bool ScoreBoolt;
+	// Use this for initialization
+	void Start () {
+		MoveBehaviourScript = FindObjectOfType<MoveBehaviour> ();
+		ScoreBoolt = true;
+		hospital.gameObject.SetActive (true);
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+
+	void OnTriggerEnter(Collider other){
+		if (other.gameObject.tag == "Player") {
+			if (ScoreBoolt == true) {
+				GamePlay.Score += 30;
+			}
+			ScoreBoolt = false;
+			MoveBehaviourScript.triggerSoundT ();
+			Enemy.gameObject.SetActive (true);
+			DroDes.gameObject.SetActive (true);
+			hospital.gameObject.SetActive (false);
+			Injured.gameObject.SetActive (false);
+			Destroy (this.gameObject, 0f);
+			this.gameObject.GetComponent<bl_MiniMapItem> ().HideItem ();
+			MoveBehaviourScript.MoneySoundE ();
+
+		}
+	}
+}

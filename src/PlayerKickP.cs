@@ -1,0 +1,28 @@
+using UnityEngine;
+
+public class PlayerKickP : MonoBehaviour
+{
+    public ParticleSystem PunchParticle;
+
+    // Use this for initialization
+    void Start()
+    {
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+    }
+    void OnTriggerEnter(Collider Other)
+    {
+        if (Other.gameObject.tag == "Enemy" && MoveBehaviour.IsFightKick)
+        {
+            Other.gameObject.GetComponent<EnemyAI>().gotHit();
+            Other.gameObject.GetComponent<EnemyAI>().HitSoundPlay();
+            Other.gameObject.GetComponent<EnemyAI>().Health = Other.gameObject.GetComponent<EnemyAI>().Health - 3;
+            Instantiate(PunchParticle, transform.position, transform.rotation);
+        }
+
+    }
+}
