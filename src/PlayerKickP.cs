@@ -18,9 +18,9 @@ public class PlayerKickP : MonoBehaviour
     {
         if (Other.gameObject.tag == "Enemy" && MoveBehaviour.IsFightKick)
         {
-            Other.gameObject.GetComponent<EnemyAI>().gotHit();
-            Other.gameObject.GetComponent<EnemyAI>().HitSoundPlay();
-            Other.gameObject.GetComponent<EnemyAI>().Health = Other.gameObject.GetComponent<EnemyAI>().Health - 3;
+            Other.gameObject.GetComponent<PoliceMan>().gotHit();
+            Other.gameObject.GetComponent<PoliceMan>().HitSoundPlay();
+            Other.gameObject.GetComponent<PoliceMan>().Health = Other.gameObject.GetComponent<PoliceMan>().Health - 3;
             Instantiate(PunchParticle, transform.position, transform.rotation);
         }
 

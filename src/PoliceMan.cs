@@ -120,7 +120,7 @@ public class PoliceMan : MonoBehaviour {
                  GetComponent<CapsuleCollider>().height = 0.8f;
             EnemyAnimator.SetTrigger("Death");
             GetComponent<bl_MiniMapItem>().HideItem();
-            GetComponent<EnemyAI>().enabled = false;
+            GetComponent<PoliceMan>().enabled = false;
             Destroy(gameObject, 5f);
             GameplayScript.TotalEnemy = GameplayScript.TotalEnemy-1;
             Instantiate(Money, new Vector3(transform.position.x + 2, transform.position.y + 1, transform.position.z), transform.rotation);
