@@ -23,7 +23,7 @@ static class Program
     {
         Scenes.Register();
         Engine.LoadScene(0);
-        Engine.Frame();
+        Frame();
         string line;
         while (!Engine.QuitRequested && (line = Console.ReadLine()) != null)
         {
@@ -55,7 +55,7 @@ static class Program
                 break;
             case "wait":
                 for (int i = 1; i < Math.Round(float.Parse(words[1], CultureInfo.InvariantCulture) * 30); i++)
-                    Engine.Frame();
+                    Frame();
                 break;
             case "show":
                 Show(words.Length > 1 ? words[1] : null);
@@ -67,7 +67,13 @@ static class Program
             default:
                 throw new ArgumentException("unknown command " + words[0]);
         }
-        Engine.Frame();
+        Frame();
+    }
+
+    /// <summary>One frame, and the first frame of a scene that it loads, before the player can act.</summary>
+    static void Frame()
+    {
+        while (Engine.Frame()) { }
     }
 
     /// <summary>An object by name, the active one first.</summary>
