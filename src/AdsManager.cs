@@ -485,6 +485,11 @@ public class AdsManager : MonoBehaviour
 
 	void HandleShowResult (ShowResult result)
 	{
+		if (result == ShowResult.Finished && MenuManager.coinsBool)
+		{
+			PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") + 50);
+			MenuManager.coinsBool = false;
+		}
 	}
 
 	public void HideBanner()

@@ -175,6 +175,7 @@ public class MenuManager : MonoBehaviour
 
         AdsManager.Instance.ShowAdmobInterstitial();
         PlayerPrefs.SetInt("LevelNumber", a);
+        LevelNo = a;
         Application.LoadLevel(2);
     }
 

@@ -35,6 +35,7 @@ public class PlayerTexture : MonoBehaviour
 
     public void P1Texture1()
     {
+        GetComponentInChildren<Renderer>().material.mainTexture = P1;
     }
     public void P2Texture2()
     {
