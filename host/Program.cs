@@ -162,6 +162,7 @@ static class Program
                     IEnumerable => null,
                     var v => Convert.ToString(v, CultureInfo.InvariantCulture)
                 };
+                if (value == f.FieldType.FullName) continue;
                 string field = f.Name.StartsWith("<") ? f.Name.Substring(1, f.Name.IndexOf('>') - 1) : f.Name;
                 if (value != null) shown.Add(field + "=" + value);
             }

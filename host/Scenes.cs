@@ -12,7 +12,7 @@ using Facebook.Unity.Example;
 using UnityStandardAssets.Water;
 using Object = UnityEngine.Object;
 
-static class Scenes
+public static class Scenes
 {
     public static void Register()
     {

@@ -3,25 +3,100 @@ using Xunit;
 public class MenuTests
 {
     [Fact]
-    public void RewardedVideoPaysFiftyCoinsFromTheMenuAndTheShop()
+    public void FirstRunStoresTheStartingValuesAndLaterRunsKeepTheirs()
     {
-        Assert.Contains("TotalCoins = 50", Play.Run("click MenuManager.WatchVideo\nwait 0.1"));
-        string shop = Play.Run("""
-            click MenuManager.BuyPlayer
-            click PlayerSelection.WatchVideo
-            wait 0.1
-            show TotalCoinsText
+        string first = Play.Run("");
+        Assert.Contains("LevelNumber = 1\nRateUs = 0\nSound = 1\nToatalUnlockLevels = 1\nTotalCash = 0\nTotalCoins = 0\n", first);
+        string later = Play.Run("show CoinsText", "int First 1\nint TotalCoins 700\nint LevelNumber 4");
+        Assert.Contains("CoinsText, active, tag Untagged, at (0.00, 0.00, 0.00), facing (0.00, 0.00, 1.00), text \"700\"", later);
+        Assert.Contains("LevelNumber = 4", later);
+    }
+
+    [Fact]
+    public void PanelsSwitchWithTheirAdsAndYesQuits()
+    {
+        string output = Play.Run("""
+            click MenuManager.play
+            show LevelPnl
+            click MenuManager.setting
+            show settingPnl
+            click MenuManager.Back
+            click MenuManager.Exit
+            show EscapePnl
+            click MenuManager.No
+            show MenuPnl
+            click MenuManager.yes
+            show
             """);
+        Assert.Contains("LevelPnl, active", output);
+        Assert.Contains("settingPnl, active", output);
+        Assert.Contains("EscapePnl, active", output);
+        Assert.Contains("MenuPnl, active", output);
+        Assert.Equal(new[] { "[ads] AdMob interstitial shown", "[ads] AdMob interstitial shown", "[ads] Unity Ads video shown", "[ads] Heyzap video shown" }, Play.Ads(output));
+        Assert.Contains("[app] quit\nsaved:", output);
+    }
+
+    [Fact]
+    public void ChoosingALevelShowsAdsStoresItAndUnlocksTheNextLevelsFlag()
+    {
+        string output = Play.Run("click MenuManager.playlevel 7\nshow L7");
+        Assert.Equal(new[] { "[ads] AdMob interstitial shown", "[ads] AdMob interstitial shown" }, Play.Ads(output));
+        Assert.Contains("L7, active", output);
+        Assert.Contains("LevelNumber = 7", output);
+        Assert.Contains("level8 = 1", output);
+    }
+
+    [Fact]
+    public void LinksOpenTheirUrls()
+    {
+        string output = Play.Run("click MenuManager.rate\nclick MenuManager.more\nclick MenuManager.Privacy");
+        Assert.Contains("[url] https://play.google.com/store/apps/details?id=com.example.game\n[url] https://play.google.com/store/apps/developer?id=Example+Developer\n[url] https://privacy.example/policy\n", output);
+    }
+
+    [Fact]
+    public void RewardedVideoPaysFiftyCoinsOnceWhileAnAdIsReady()
+    {
+        string menu = Play.Run("show VideoButton\nclick MenuManager.WatchVideo\nclick MenuManager.WatchVideo\nwait 0.1\nshow VideoButton");
+        Assert.Contains("VideoButton, active, tag Untagged, at (0.00, 0.00, 0.00), facing (0.00, 0.00, 1.00), clickable", menu);
+        Assert.Contains("VideoButton, active, tag Untagged, at (0.00, 0.00, 0.00), facing (0.00, 0.00, 1.00), not clickable", menu);
+        Assert.Contains("TotalCoins = 50\n", menu);
+        string shop = Play.Run("click MenuManager.BuyPlayer\nclick PlayerSelection.WatchVideo\nwait 0.1\nshow TotalCoinsText");
         Assert.Contains("[ads] Unity Ads rewardedVideo shown", shop);
         Assert.Contains("text \"50\"", shop);
     }
 
     [Fact]
-    public void ChoosingALevelStoresItAndUnlocksTheNextLevelsFlag()
+    public void PlayButtonLogsSelectContent()
     {
-        string output = Play.Run("click MenuManager.playlevel 7\nshow L7");
-        Assert.Contains("L7, active", output);
-        Assert.Contains("LevelNumber = 7", output);
-        Assert.Contains("level8 = 1", output);
+        Assert.Contains("[analytics] select_content content_type=User Start Playing Game item_id=Play Button Clicked\n", Play.Run("click MenuManager.PlayButtonEvent"));
+    }
+
+    [Fact]
+    public void ShopOpensFromTheMenu()
+    {
+        Assert.Contains("scene 3 PlayerSelection", Play.Run("click MenuManager.BuyPlayer\nshow"));
+    }
+
+    [Fact]
+    public void VolumesFollowTheSlidersAndComeBackNextRun()
+    {
+        string first = Play.Run("click MenuManager.setting\nclick MusicSlider.set_value 0.3\nclick soundSlider.set_value 0.6\nshow VolumeControl");
+        Assert.Contains("AudioSource: clip=Music volume=0.3", first);
+        string next = Play.Run("click MenuManager.setting\nshow settingPnl", Play.Saved(first));
+        Assert.Contains("MusicSlider, value 0.3", next);
+        Assert.Contains("soundSlider, value 0.6", next);
+    }
+
+    [Fact]
+    public void AdTestButtonsShowEachNetwork()
+    {
+        string output = Play.Run("""
+            click AdsTest.AdmobInt
+            click AdsTest.Unity
+            click AdsTest.Heyzap
+            click AdsTest.ChartboostInt
+            click AdsTest.ChartboostVideo
+            """);
+        Assert.Equal(new[] { "[ads] AdMob interstitial shown", "[ads] Unity Ads video shown", "[ads] Heyzap video shown", "[ads] Chartboost interstitial shown at Default", "[ads] Chartboost rewarded video shown at Default" }, Play.Ads(output));
     }
 }
