@@ -142,8 +142,7 @@ public static class Scenes
         rescue.hospital5 = hospitals[4].gameObject;
         Wire(rescue, null, "Particles particle9 particle17 particle3");
         Wire(rescue, canvas, "PickDes", false);
-        var healthPack = Make("HealthPack", null, true, "Untagged", new Vector3(140, 10, -70));
-        healthPack.AddComponent<Collider>();
+        var healthPack = Pickup("HealthPack", new Vector3(140, 10, -70));
         healthPack.AddComponent<Health>().HealthC = healthPack;
         Make("Hazard", null, true, "Untagged", new Vector3(160, 10, -70)).AddComponent<Collider>().gameObject.AddComponent<TriggerEnter>();
         Make("Water", null, true, "Untagged", new Vector3(180, 0, -70)).AddComponent<Collider>().gameObject.AddComponent<Water>();
