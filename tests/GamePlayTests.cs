@@ -345,6 +345,7 @@ public class GamePlayTests
             show Wheel1
             wait 1
             show Car
+            show Wheel1
             leave Enemy3 Car
             wait 1
             show Car
@@ -352,8 +353,11 @@ public class GamePlayTests
             show Citizen
             """);
         string[] car = Play.Lines(output, "Car, ");
+        string[] wheel = Play.Lines(output, "Wheel1, ").Select(l => l.Substring(l.IndexOf("facing"))).ToArray();
         Assert.Equal(car[0], car[1]);
         Assert.NotEqual(car[1], car[2]);
+        Assert.Equal(wheel[0], wheel[1]);
+        Assert.NotEqual(wheel[1], wheel[2]);
         Assert.Contains("NavMeshAgent (disabled)", output);
         Assert.Contains("wheelRotate (disabled)", output);
         Assert.Contains("  wheelRotate: \n", output);
