@@ -1,3 +1,4 @@
+using System.Linq;
 using Xunit;
 
 public class MenuTests
@@ -54,12 +55,24 @@ public class MenuTests
     }
 
     [Fact]
-    public void RewardedVideoPaysFiftyCoinsOnceWhileAnAdIsReady()
+    public void RewardedVideoPaysFiftyCoinsOnceWhileAnAdIsReadyAndAgainOnceTheNextHasLoaded()
     {
-        string menu = Play.Run("show VideoButton\nclick MenuManager.WatchVideo\nclick MenuManager.WatchVideo\nwait 0.1\nshow VideoButton");
-        Assert.Contains("VideoButton, active, tag Untagged, at (0.00, 0.00, 0.00), facing (0.00, 0.00, 1.00), clickable", menu);
-        Assert.Contains("VideoButton, active, tag Untagged, at (0.00, 0.00, 0.00), facing (0.00, 0.00, 1.00), not clickable", menu);
-        Assert.Contains("TotalCoins = 50\n", menu);
+        string menu = Play.Run("""
+            show VideoButton
+            click MenuManager.WatchVideo
+            click MenuManager.WatchVideo
+            wait 5.1
+            click MenuManager.Exit
+            click MenuManager.No
+            show VideoButton
+            wait 5.1
+            show VideoButton
+            click MenuManager.WatchVideo
+            wait 0.1
+            """);
+        Assert.Equal(new[] { "clickable", "not clickable", "clickable" }, Play.Lines(menu, "VideoButton").Select(l => l.Split(", ").Last()));
+        Assert.Equal(new[] { "[ads] Unity Ads rewardedVideo shown", "[ads] Unity Ads video shown", "[ads] Heyzap video shown", "[ads] Unity Ads rewardedVideo shown" }, Play.Ads(menu));
+        Assert.Contains("TotalCoins = 100\n", menu);
         string shop = Play.Run("click MenuManager.BuyPlayer\nclick PlayerSelection.WatchVideo\nwait 0.1\nshow TotalCoinsText");
         Assert.Contains("[ads] Unity Ads rewardedVideo shown", shop);
         Assert.Contains("text \"50\"", shop);
