@@ -164,6 +164,8 @@ public static class Scenes
             police.HitAudioSource = enemy.AddComponent<AudioSource>();
             Wire(police, null, "HitSound DeathSound HitSoundF DeathSoundF");
             police.AttackCollider = new[] { Make("AttackCollider1", enemy, false), Make("AttackCollider2", enemy, false) };
+            foreach (var attack in police.AttackCollider)
+                attack.AddComponent<Collider>().gameObject.AddComponent<TriggerEnter>();
         }
 
         var citizen = Make("Citizen", null, true, "Untagged", new Vector3(0, 0, -120));

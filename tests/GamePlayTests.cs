@@ -269,6 +269,10 @@ public class GamePlayTests
             click MenuManager.playlevel 1
             wait 2
             show Enemy1
+            click PoliceMan.FncAttack True
+            touch AttackCollider1 Player
+            show Player
+            show GamePlay
             click MoveBehaviour.FightKick
             touch PlayerKick Enemy1
             click MoveBehaviour.FightKick
@@ -283,6 +287,8 @@ public class GamePlayTests
             """);
         Assert.Contains("Enemy1, active, tag Enemy, at (60.44, 10.00, 0.44)", output);
         Assert.Contains("KickPunch=True", output);
+        Assert.Contains("Hit=triggered", output);
+        Assert.Contains(" Health=99 ", output);
         Assert.Contains("Money(Clone), active, tag Untagged, at (62.44, 11.00, 0.44)", output);
         Assert.Contains(" TotalEnemy=2 ", output);
         Assert.Contains("PoliceMan (disabled)", output);
