@@ -187,9 +187,11 @@ public class AdsManager : MonoBehaviour
 	{
 		if(PlayerPrefs.GetInt("RemoveAds",0) == 0)
 		{
-			if (rewardBasedVideoAd.IsLoaded()) 
+			if (rewardBasedVideoAd != null && rewardBasedVideoAd.IsLoaded()) 
 			{
 			    rewardBasedVideoAd.Show();
+			    // A shown video is used up, so the next one is requested at once.
+			    InitializeAdmobRewardedVideo();
 			}
 		}	
 	}
@@ -339,7 +341,7 @@ public class AdsManager : MonoBehaviour
 				}
 				else if(interstitialAd.IsLoaded()) 
 				{
-		 			interstitialAd.Show();
+		 			ShowAdmobInterstitial();
 		 			return;
 				}
 			   	else if(HZVideoAd.IsAvailable())
@@ -355,7 +357,7 @@ public class AdsManager : MonoBehaviour
 			{		
 				if(interstitialAd.IsLoaded()) 
 				{
-		 			interstitialAd.Show();
+		 			ShowAdmobInterstitial();
 		 			return;
 				}	
 				else if(Advertisement.IsReady())
@@ -417,7 +419,7 @@ public class AdsManager : MonoBehaviour
 				}
 				else if(interstitialAd.IsLoaded()) 
 				{
-		 			interstitialAd.Show();
+		 			ShowAdmobInterstitial();
 		 			return;
 				}
 				else if(HZVideoAd.IsAvailable())
@@ -441,7 +443,7 @@ public class AdsManager : MonoBehaviour
 			{		
 				if(interstitialAd.IsLoaded()) 
 				{
-		 			interstitialAd.Show();
+		 			ShowAdmobInterstitial();
 		 			return;
 				}	
 				else if(Advertisement.IsReady())
@@ -475,7 +477,7 @@ public class AdsManager : MonoBehaviour
 	/// </summary>
 	public void UnityRewardedvideo()
 	{
-		if (Advertisement.IsReady())
+		if (Advertisement.IsReady(ZoneId))
 		{
 		    ShowOptions options = new ShowOptions();
 		    options.resultCallback = HandleShowResult;
@@ -494,12 +496,13 @@ public class AdsManager : MonoBehaviour
 
 	public void HideBanner()
 	{
-		bannerView.Hide();		
+		if(bannerView != null)
+			bannerView.Hide();		
 	}
 
 	public void ShowBanner()
 	{
-		if(PlayerPrefs.GetInt("RemoveAds") == 0)
+		if(PlayerPrefs.GetInt("RemoveAds") == 0 && bannerView != null)
 		{
 			bannerView.Show();		
 		}

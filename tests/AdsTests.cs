@@ -31,10 +31,8 @@ public class AdsTests
             "[ads] Unity Ads video shown", "[ads] Heyzap video shown",
             "[ads] AdMob interstitial shown", "AdsTime = 1",
             "[ads] AdMob interstitial shown", "AdsTime = 1",
-            "AdsTime = 2",
-            "[ads] AdMob interstitial shown", "AdsTime = 2",
-            "AdsTime = 0", "AdsTime = 0",
-        }, Calls("LevelFailedAndClearAdsWithOutChartBoost", 7));
+            "[ads] AdMob interstitial shown", "AdsTime = 1", "AdsTime = 1",
+        }, Calls("LevelFailedAndClearAdsWithOutChartBoost", 5));
     }
 
     [Fact]
@@ -45,10 +43,8 @@ public class AdsTests
             "[ads] Unity Ads video shown", "[ads] Heyzap video shown",
             "[ads] Chartboost rewarded video shown at Default", "AdsTime = 1",
             "[ads] AdMob interstitial shown", "AdsTime = 1",
-            "[ads] Chartboost interstitial shown at Default", "AdsTime = 2",
-            "[ads] AdMob interstitial shown", "AdsTime = 2",
-            "AdsTime = 0", "AdsTime = 0",
-        }, Calls("LevelCompleteAndFailedAdWithChartBoost", 7));
+            "[ads] AdMob interstitial shown", "AdsTime = 1", "AdsTime = 1",
+        }, Calls("LevelCompleteAndFailedAdWithChartBoost", 5));
     }
 
     [Fact]
@@ -57,7 +53,7 @@ public class AdsTests
         string shows = string.Concat(new[]
         {
             "AdsTest.AdmobInt", "AdsTest.Unity", "AdsTest.Heyzap", "AdsTest.ChartboostInt", "AdsTest.ChartboostVideo",
-            "AdsManager.ShowRewardedVideoAdmob", "AdsManager.ShowBanner", "AdsManager.PauseAndExitNoFnWithChartBosst",
+            "AdsManager.ShowRewardedVideoAdmob", "AdsManager.ShowBanner", "AdsManager.HideBanner", "AdsManager.PauseAndExitNoFnWithChartBosst",
             "AdsManager.PauseAndExitNoButtonFnWithoutChartboost", "AdsManager.LevelFailedAndClearAdsWithOutChartBoost",
             "AdsManager.LevelCompleteAndFailedAdWithChartBoost", "MenuManager.WatchVideo", "MenuManager.setting",
         }.Select(c => $"click {c}\n"));

@@ -12,6 +12,7 @@ public class SplashTests
         string output = Play.Run("""
             show
             click AdsManager.ShowRewardedVideoAdmob
+            click AdsManager.ShowRewardedVideoAdmob
             click AdsManager.ShowChartboostInterstitial
             click AdsManager.ShowChartboostInterstitial
             wait 1
@@ -20,7 +21,7 @@ public class SplashTests
         Assert.Contains("[ads] AdMob banner shown at Bottom", output);
         Assert.Contains("scene 1 Menu", output);
         Assert.Contains("\nAdsManager\n", output);
-        Assert.Equal(new[] { "[ads] AdMob rewarded video shown", "[ads] Chartboost interstitial shown at Default", "[ads] Chartboost interstitial shown at Default" }, Play.Ads(output));
+        Assert.Equal(new[] { "[ads] AdMob rewarded video shown", "[ads] AdMob rewarded video shown", "[ads] Chartboost interstitial shown at Default", "[ads] Chartboost interstitial shown at Default" }, Play.Ads(output));
     }
 
     // Facebook's screens and the select-content event have no caller that a typed command

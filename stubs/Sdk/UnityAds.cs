@@ -29,6 +29,9 @@ namespace UnityEngine.Advertisements
 
         public static bool IsReady() => Engine.frame >= readyFrame;
 
+        /// <summary>Every placement shows the one ad loaded.</summary>
+        public static bool IsReady(string placementId) => IsReady();
+
         public static void Show() => Show("video", null);
 
         public static void Show(string placementId, ShowOptions showOptions)
