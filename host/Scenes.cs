@@ -168,7 +168,7 @@ public static class Scenes
                 attack.AddComponent<Collider>().gameObject.AddComponent<TriggerEnter>();
         }
 
-        var citizen = Make("Citizen", null, true, "Untagged", new Vector3(0, 0, -120));
+        var citizen = Make("Citizen", null, true, "Untagged", new Vector3(0, 0, -110));
         citizen.AddComponent<Animator>();
         citizen.AddComponent<NavMeshAgent>();
         citizen.AddComponent<HumanAI>().Points = Points("CitizenPoint", new Vector3(0, 0, -120), new Vector3(10, 0, -120), new Vector3(10, 0, -130));

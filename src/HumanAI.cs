@@ -15,7 +15,7 @@ public class HumanAI : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-		if (agent.remainingDistance < 0.7f) {
+		if (!agent.pathPending && agent.remainingDistance < 0.7f) {
 				NextPoint ();
 		}
 }

@@ -41,7 +41,7 @@ public class MoveObjects : MonoBehaviour
 
         // Choose the next destination point when the agent gets
         // close to the current one.
-        if (agent.remainingDistance < 0.5f)
+        if (agent.enabled && !agent.pathPending && agent.remainingDistance < 0.5f)
             GotoNextPoint();
 
     }

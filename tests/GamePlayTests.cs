@@ -346,6 +346,7 @@ public class GamePlayTests
     {
         string output = Play.Run("""
             click MenuManager.playlevel 1
+            wait 1
             touch Enemy3 Car
             show Car
             show Wheel1
@@ -367,7 +368,8 @@ public class GamePlayTests
         Assert.Contains("NavMeshAgent (disabled)", output);
         Assert.Contains("wheelRotate (disabled)", output);
         Assert.Contains("  wheelRotate: \n", output);
-        Assert.DoesNotContain("Citizen, active, tag Untagged, at (0.00, 0.00, -120.00)", output);
+        Assert.Single(Play.Lines(output, "[error]"));
+        Assert.Contains("Citizen, active, tag Untagged, at (2.10, 0.00, -119.47)", output);
     }
 
     [Fact]

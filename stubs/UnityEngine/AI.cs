@@ -1,6 +1,9 @@
 /*
  * Stand-in for the game engine's navigation agent (UnityEngine.AI): while enabled it moves its
- * object straight towards the destination at its speed. There is no navigation mesh.
+ * object straight towards the destination at its speed. There is no navigation mesh. A new
+ * destination's path is pending until the agent's first Update in a later frame; until then the
+ * agent keeps to its old path, and remainingDistance is what is left of that one. Reading
+ * remainingDistance of a disabled agent logs an error, as the engine does.
  */
 namespace UnityEngine.AI
 {
@@ -8,9 +11,29 @@ namespace UnityEngine.AI
     {
         public float speed = 3.5f;
         public bool autoBraking = true;
-        public Vector3 destination;
+        Vector3 target, path;
+        int asked = -1;
 
-        public float remainingDistance => Vector3.Distance(transform.position, destination);
+        public Vector3 destination
+        {
+            get => target;
+            set
+            {
+                target = value;
+                asked = Engine.frame;
+            }
+        }
+
+        public bool pathPending => asked >= 0;
+
+        public float remainingDistance
+        {
+            get
+            {
+                if (!enabled) Debug.LogError("remainingDistance can only be read on an active agent.");
+                return Vector3.Distance(transform.position, path);
+            }
+        }
 
         public bool SetDestination(Vector3 target)
         {
@@ -18,9 +41,17 @@ namespace UnityEngine.AI
             return true;
         }
 
-        void Awake() => destination = transform.position;
+        void Awake() => target = path = transform.position;
 
-        void Update() => transform.position = Vector3.MoveTowards(transform.position, destination, speed * Time.deltaTime);
+        void Update()
+        {
+            if (pathPending && Engine.frame > asked)
+            {
+                path = target;
+                asked = -1;
+            }
+            transform.position = Vector3.MoveTowards(transform.position, path, speed * Time.deltaTime);
+        }
     }
 }
 
