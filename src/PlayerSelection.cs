@@ -208,8 +208,10 @@ public class PlayerSelection : MonoBehaviour
             player[1].gameObject.SetActive(true);
             player[2].gameObject.SetActive(false);
 
+            BuyP1.gameObject.SetActive(false);
             BuyP2.gameObject.SetActive(false);
 
+            Lock1.gameObject.SetActive(false);
             Lock2.gameObject.SetActive(false);
         }
 
@@ -268,8 +270,10 @@ public class PlayerSelection : MonoBehaviour
             player[1].gameObject.SetActive(false);
             player[2].gameObject.SetActive(true);
 
+            BuyP2.gameObject.SetActive(false);
             BuyP3.gameObject.SetActive(false);
 
+            Lock2.gameObject.SetActive(false);
             Lock3.gameObject.SetActive(false);
         }
 
@@ -526,20 +530,24 @@ public class PlayerSelection : MonoBehaviour
 
     /// <summary>
     /// Writes the same "Buy1" key that marks ownership; it reads no coins and checks no other key.
+    /// "SelectedPlayer" records the choice, which PlayerTexture puts on the player.
     /// </summary>
     public void select1()
     {
         PlayerPrefs.SetInt("Buy1", 1);
+        PlayerPrefs.SetInt("SelectedPlayer", 1);
     }
 
     public void select2()
     {
         PlayerPrefs.SetInt("Buy2", 1);
+        PlayerPrefs.SetInt("SelectedPlayer", 2);
     }
 
     public void select3()
     {
         PlayerPrefs.SetInt("Buy3", 1);
+        PlayerPrefs.SetInt("SelectedPlayer", 3);
     }
 
     #endregion

@@ -12,15 +12,15 @@ public class PlayerTexture : MonoBehaviour
         player = GameObject.FindGameObjectWithTag("Player");
         skinMeshRenderer = player.GetComponentInChildren<SkinnedMeshRenderer>();
 
-        if (PlayerPrefs.GetInt("Buy1") == 1)
+        if (PlayerPrefs.GetInt("Buy1") == 1 && PlayerPrefs.GetInt("SelectedPlayer", 1) == 1)
         {
             skinMeshRenderer.material.mainTexture = P1;
         }
-        if (PlayerPrefs.GetInt("Buy2") == 1)
+        if (PlayerPrefs.GetInt("Buy2") == 1 && PlayerPrefs.GetInt("SelectedPlayer", 2) == 2)
         {
             skinMeshRenderer.material.mainTexture = P2;
         }
-        if (PlayerPrefs.GetInt("Buy3") == 1)
+        if (PlayerPrefs.GetInt("Buy3") == 1 && PlayerPrefs.GetInt("SelectedPlayer", 3) == 3)
         {
             skinMeshRenderer.material.mainTexture = P3;
         }

@@ -14,17 +14,22 @@ public class ShopTests
             click PlayerSelection.previous2
             click PlayerSelection.previous1
             show
-            """, "int First 1\nint Buy2 1");
+            """, "int First 1\nint Buy2 1\nint IfBuy2 1");
         string[] views = output.Split("scene 3 PlayerSelection");
         Assert.Contains("  ButtonN2, clickable\n  ButtonP1, clickable\n  SelectButton2, clickable\n", views[1]);
         Assert.Contains("Character2\nanimation\n", views[1]);
-        Assert.DoesNotContain("Lock2", views[1]);
+        Assert.DoesNotContain("Lock", views[1]);
+        Assert.DoesNotContain("BuyP", views[1]);
         Assert.Contains("  ButtonP2, clickable\n", views[2]);
         Assert.Contains("  BuyP3, clickable\n  Lock3\n", views[2]);
         Assert.Contains("Character3\n", views[2]);
         Assert.Contains("  ButtonN1, clickable\n", views[3]);
         Assert.Contains("  BuyP1, clickable\n  Lock1\n", views[3]);
         Assert.Contains("Character1\n", views[3]);
+        string third = Play.Run("click MenuManager.BuyPlayer\nclick PlayerSelection.Next1\nclick PlayerSelection.Next2\nshow", "int First 1\nint Buy3 1\nint IfBuy3 1");
+        Assert.Contains("  SelectButton3, clickable\n", third);
+        Assert.DoesNotContain("Lock", third);
+        Assert.DoesNotContain("BuyP", third);
         Assert.Contains("Animation: played=\"p2top1\"", Play.Run("click MenuManager.BuyPlayer\nclick PlayerSelection.Next1\nclick PlayerSelection.previous1\nshow animation"));
     }
 
@@ -67,11 +72,12 @@ public class ShopTests
         string output = Play.Run("""
             click MenuManager.BuyPlayer
             click PlayerSelection.select3
+            click PlayerSelection.select1
             click PlayerSelection.Back
             click MenuManager.playlevel 1
             show Body
             """);
-        Assert.Contains("mainTexture=P3}", output);
+        Assert.Contains("mainTexture=P1}", output);
         Assert.Contains("Buy3 = 1\n", output);
     }
 
