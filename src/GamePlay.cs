@@ -482,7 +482,7 @@ public class GamePlay : MonoBehaviour {
 	    {
 		Timer -= Time.deltaTime;
 		float Minut= Mathf.Floor (Timer / 60);
-		float Second= Mathf.RoundToInt (Timer % 60);
+		float Second= Mathf.Floor (Timer % 60);
 		TimerText.text = " "+ Minut.ToString("00") + " : " + Second.ToString ("00");
 		
 		}
@@ -565,6 +565,9 @@ public class GamePlay : MonoBehaviour {
 		}
 
 
+		// The next level's flag is stored only once the level is complete.
+		if (Pnl != "CompletePnl")
+			return;
 		if (MenuManager.LevelNo == 1) {
 			PlayerPrefs.SetInt ("level2", 1);
 		}
@@ -676,6 +679,8 @@ public class GamePlay : MonoBehaviour {
 		if (PlayerPrefs.GetInt("LevelNumber") % 2 == 0 && PlayerPrefs.GetInt("RateUs") == 0)
 		{	
 				Time.timeScale = 1;
+				// The level is won: the clock stops while the rate panel waits for an answer.
+				tutorial1 = false;
 
 				RatePnl.SetActive (true);
 

@@ -28,7 +28,6 @@ public class Particles : MonoBehaviour
                 GamePlay.Score += 30;
             }
             
-        }
         PSbool = false;
         Destroy(gameObject, 0);
         MoveBehaviourScript.triggerSoundT();
@@ -63,6 +62,7 @@ public class Particles : MonoBehaviour
         {
                 InGameDes.gameObject.SetActive(true);
                 GreenPoint.gameObject.SetActive(true);
+        }
         }
 
     }

@@ -61,11 +61,11 @@ public class PoliceMan : MonoBehaviour {
             if (SqrMag >= 500)
             {
                 EnemyAnimator.SetBool("Run", false);
-                EnemyAnimator.SetBool("KickPunch", true);
+                EnemyAnimator.SetBool("KickPunch", false);
                 agent.speed = 0;
                 
             }
-            else if (SqrMag > 0.6f && SqrMag < 50f)
+            else if (SqrMag > (FlyBehaviour.SpiderFly ? 5f : 3f) && SqrMag < 50f)
             {
                 agent.speed = 5;
                 if ((!IsHit && FlyBehaviour.SpiderFly && (Player.transform.position.y > 9f && Player.transform.position.y < 14f)) ||
@@ -138,7 +138,7 @@ public class PoliceMan : MonoBehaviour {
             once = true;
             if (audiocheck)
             {
-                HitAudioSource.PlayOneShot(HitSound);
+                HitAudioSource.PlayOneShot(Male ? HitSound : HitSoundF);
                 audiocheck = false;
             }
             Invoke("HitSoundPlay", 2f);
@@ -153,6 +153,7 @@ public class PoliceMan : MonoBehaviour {
         }
         else
         {
+            audiocheck = true;
             HitAudioSource.PlayOneShot(HitSoundF);
         }
     }

@@ -22,6 +22,7 @@ public class Rings : MonoBehaviour
     {
 
         if (other.gameObject.tag == "Player")
+        {
             if (PSbool)
             {
            
@@ -34,6 +35,7 @@ public class Rings : MonoBehaviour
         if (GamePlay.Score==210) {
             InGameDes.gameObject.SetActive(true);
             Enemy.gameObject.SetActive(true);
+        }
         }
     }
     

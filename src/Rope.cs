@@ -104,6 +104,8 @@ public class Rope : MonoBehaviour
                 Projectile.gameObject.AddComponent<Rigidbody>();
                 Projectile.LookAt(PlayerLeftSide);
                 Projectile.gameObject.GetComponent<Rigidbody>().AddForce(Projectile.forward * 500);
+                // Physics takes the projectile from here.
+                yield break;
             }
             Projectile.Translate(0, (Vy - (gravity * elapse_time)) * Time.deltaTime, Vx * Time.deltaTime);
             elapse_time += Time.deltaTime;

@@ -1,6 +1,6 @@
 /*
- * Once a Player-tagged collider enters this trigger, every following frame starts a coroutine that
- * waits one second, then subtracts 15 × deltaTime from GamePlay.Health; nothing here resets aa.
+ * While a Player-tagged collider is in this trigger, every frame starts a coroutine that waits one
+ * second, then subtracts 15 × deltaTime from GamePlay.Health; leaving the trigger resets aa.
  */
 using UnityEngine;
 using System.Collections;
@@ -26,6 +26,13 @@ public class Water : MonoBehaviour {
 		if(Other.gameObject.tag=="Player")
 		{
 			aa=true;
+		}
+	}
+	void OnTriggerExit(Collider Other)
+	{
+		if(Other.gameObject.tag=="Player")
+		{
+			aa=false;
 		}
 	}
 	IEnumerator HealthDecrease() {

@@ -27,6 +27,10 @@ public class crosshairR : MonoBehaviour
                 cross.color = Color.white;
             }
         }
+        else
+        {
+            cross.color = Color.white;
+        }
 
     }
 }

@@ -56,7 +56,7 @@ public class GamePlayTests
         Assert.Contains("TutorialPnl, active", output);
         Assert.Contains("DesPnl, inactive", output);
         Assert.Contains("TutorialPnl, inactive", output);
-        Assert.Contains("text \" 02 : 49\"", output);
+        Assert.Contains("text \" 02 : 48\"", output);
     }
 
     [Fact]
@@ -116,6 +116,9 @@ public class GamePlayTests
         string output = Play.Run("""
             click MenuManager.playlevel 20
             touch Enemy1 Checkpoint2
+            touch Enemy1 Ring2
+            touch Player Checkpoint2
+            touch Player Ring2
             touch Player Checkpoint1
             touch Player Checkpoint1
             touch Player Ring1
@@ -128,7 +131,7 @@ public class GamePlayTests
             touch Player HealthPack
             show GamePlay
             """);
-        Assert.Equal(120, Play.Last(output, "Score"));
+        Assert.Equal(180, Play.Last(output, "Score"));
         Assert.Equal(125, Play.Last(output, "Health"));
         Assert.Equal(5, output.Split("error: no active object").Length - 1);
     }
@@ -149,13 +152,15 @@ public class GamePlayTests
     }
 
     [Fact]
-    public void HazardHitsAndWaterDrainsHealth()
+    public void HazardHitsAndWaterDrainsHealthUntilLeft()
     {
-        string output = Play.Run("click MenuManager.playlevel 1\ntouch Player Hazard\nshow Player\nshow GamePlay\ntouch Player Water\nwait 2\nshow GamePlay");
+        string output = Play.Run("click MenuManager.playlevel 1\ntouch Player Hazard\nshow Player\nshow GamePlay\ntouch Player Water\nwait 2\nshow GamePlay\nleave Player Water\nwait 1.1\nshow GamePlay\nwait 1\nshow GamePlay");
         Assert.Contains("[sound] HitSound", output);
         Assert.Contains("Hit=triggered", output);
         Assert.Contains(" Health=99 ", output);
-        Assert.InRange(Play.Last(output, "Health"), 70, 95);
+        float[] health = output.Split("\nGamePlay, ").Skip(2).Select(s => Play.Last(s, "Health")).ToArray();
+        Assert.InRange(health[0], 70, 95);
+        Assert.Equal(health[1], health[2]);
     }
 
     [Fact]
@@ -173,7 +178,7 @@ public class GamePlayTests
         Assert.Contains("CompletePnl, inactive", output);
         Assert.Contains("CompletePnl, active, tag Untagged, at (0.00, 0.00, 0.00), facing (0.00, 0.00, 1.00)\n  TotalCashText, text \"60\"\n  LevelCashText, text \"60\"\n  CoinsText, text \"50\"", output);
         Assert.Contains("[sound] Levelcomp", output);
-        Assert.Contains("ToatalUnlockLevels = 2\nTotalCash = 60\nTotalCoins = 50\n", output);
+        Assert.Contains("ToatalUnlockLevels = 2\nTotalCash = 60\nTotalCoins = 50\nlevel2 = 1\n", output);
     }
 
     static readonly string EightCheckpoints = string.Concat(Enumerable.Range(1, 8).Select(i => $"touch Player Checkpoint{i}\n"));
@@ -285,11 +290,11 @@ public class GamePlayTests
             wait 5.1
             show Enemy1
             """);
-        Assert.Contains("Enemy1, active, tag Enemy, at (60.44, 10.00, 0.44)", output);
+        Assert.Contains("Enemy1, active, tag Enemy, at (61.15, 10.00, 1.15)", output);
         Assert.Contains("KickPunch=True", output);
         Assert.Contains("Hit=triggered", output);
         Assert.Contains(" Health=99 ", output);
-        Assert.Contains("Money(Clone), active, tag Untagged, at (62.44, 11.00, 0.44)", output);
+        Assert.Contains("Money(Clone), active, tag Untagged, at (63.15, 11.00, 1.15)", output);
         Assert.Contains(" TotalEnemy=2 ", output);
         Assert.Contains("PoliceMan (disabled)", output);
         Assert.Contains("[minimap] Enemy1 hidden", output);
@@ -330,7 +335,8 @@ public class GamePlayTests
             show Rope
             """);
         Assert.Contains("LineRenderer: enabled=True", output);
-        Assert.Contains("Cube, active, tag Cube, at (57.", output);
+        Assert.Contains("Cube, active, tag Cube, at (56.", output);
+        Assert.Single(Play.Lines(output, "[log] rig"));
         Assert.Contains("LineRenderer: enabled=False", output);
     }
 

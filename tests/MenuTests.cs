@@ -38,13 +38,13 @@ public class MenuTests
     }
 
     [Fact]
-    public void ChoosingALevelShowsAdsStoresItAndUnlocksTheNextLevelsFlag()
+    public void ChoosingALevelShowsAdsAndStoresItButUnlocksNothingYet()
     {
         string output = Play.Run("click MenuManager.playlevel 7\nshow L7");
         Assert.Equal(new[] { "[ads] AdMob interstitial shown", "[ads] AdMob interstitial shown" }, Play.Ads(output));
         Assert.Contains("L7, active", output);
         Assert.Contains("LevelNumber = 7", output);
-        Assert.Contains("level8 = 1", output);
+        Assert.DoesNotContain("level8", output);
     }
 
     [Fact]
