@@ -565,9 +565,10 @@ public class GamePlay : MonoBehaviour {
 		}
 
 
-		// The next level's flag is stored only once the level is complete.
-		if (Pnl != "CompletePnl")
+		// Unlock the next level once this one is complete
+		if (Pnl != "CompletePnl") {
 			return;
+		}
 		if (MenuManager.LevelNo == 1) {
 			PlayerPrefs.SetInt ("level2", 1);
 		}
@@ -679,7 +680,7 @@ public class GamePlay : MonoBehaviour {
 		if (PlayerPrefs.GetInt("LevelNumber") % 2 == 0 && PlayerPrefs.GetInt("RateUs") == 0)
 		{	
 				Time.timeScale = 1;
-				// The level is won: the clock stops while the rate panel waits for an answer.
+				// Stop the clock while the rate panel is open
 				tutorial1 = false;
 
 				RatePnl.SetActive (true);
