@@ -103,8 +103,8 @@ public class GamePlay : MonoBehaviour {
 	public GameObject Jump, Map, Kick, Punch, Fly, flyDes;
 	private MoveBehaviour moveBehaviourScript;
 
-	private bool tutorial1;
-	private bool tutorial2;
+	private bool timerRunning;
+	private bool tutorialLevel;
 
 
 	private AsyncOperation asyncOperation;
@@ -381,7 +381,7 @@ public class GamePlay : MonoBehaviour {
 		
 		if (PlayerPrefs.GetInt ("Tutorial") == 0) {
 			if (PlayerPrefs.GetInt ("LevelNumber") == 1) {
-				tutorial2 = true;
+				tutorialLevel = true;
 
 
 				if (Timer < 170f) {
@@ -478,7 +478,7 @@ public class GamePlay : MonoBehaviour {
 				}
 			}
 		}
-		if(tutorial1)
+		if(timerRunning)
 	    {
 		Timer -= Time.deltaTime;
 		float Minut= Mathf.Floor (Timer / 60);
@@ -620,10 +620,10 @@ public class GamePlay : MonoBehaviour {
 	}
 
 	public void Desok(){
-		if (tutorial2 == true) {
+		if (tutorialLevel == true) {
 			TutorialPnl.SetActive (true);
 		}
-		tutorial1 = true;
+		timerRunning = true;
 		Time.timeScale = 1f;
 		DesPnl.gameObject.SetActive (false);
 
@@ -681,7 +681,7 @@ public class GamePlay : MonoBehaviour {
 		{	
 				Time.timeScale = 1;
 				// Stop the clock while the rate panel is open
-				tutorial1 = false;
+				timerRunning = false;
 
 				RatePnl.SetActive (true);
 
