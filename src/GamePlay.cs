@@ -33,7 +33,7 @@ public class GamePlay : MonoBehaviour {
 
 	public static int Score;
 	public Text ScoreText;
-	private int TotalCash = 0;
+	private int TargetCash = 0;
 	private int LevelCash;
 	private int failCash;
 	private int totalcash;
@@ -153,7 +153,7 @@ public class GamePlay : MonoBehaviour {
 
 		if (PlayerPrefs.GetInt("LevelNumber") == 1) {
 			Timer = 170f;
-			TotalCash = 60;
+			TargetCash = 60;
 			DiscriptionText.text = "Hero, city is in great danger please save your city and nation, reach as soon as possible to the destination mark and defuse the bomb";
 			Player.transform.position = PlayerPoints [0].transform.position;
 			Player.transform.rotation = PlayerPoints [0].transform.rotation;
@@ -163,7 +163,7 @@ public class GamePlay : MonoBehaviour {
 
 
 		if (PlayerPrefs.GetInt("LevelNumber") == 2) {
-			TotalCash = 240;
+			TargetCash = 240;
 			Timer = 70f;
 			ArrowFly.gameObject.SetActive (true);
 			Fly.gameObject.SetActive (true);
@@ -176,7 +176,7 @@ public class GamePlay : MonoBehaviour {
 		}	
 
 		if (PlayerPrefs.GetInt("LevelNumber") == 3) {
-			TotalCash = 60;
+			TargetCash = 60;
 			Timer = 100f;
 			Fly.gameObject.SetActive (true);
 			DiscriptionText.text = "Spider, a house/building is in fire go and rescue the citizens and do your best to save lives";
@@ -186,7 +186,7 @@ public class GamePlay : MonoBehaviour {
 		}	
 
 		if (PlayerPrefs.GetInt("LevelNumber") == 4) {
-			TotalCash = 270;
+			TargetCash = 270;
 			Timer = 100f;
 			Fly.gameObject.SetActive (true);
 			DiscriptionText.text = "Flying is best ability of Super Spider Hero, Show your flying skills by Getting the Coins";
@@ -196,7 +196,7 @@ public class GamePlay : MonoBehaviour {
 		}	
 
 		if (PlayerPrefs.GetInt("LevelNumber") == 5) {
-			TotalCash = 60;
+			TargetCash = 60;
 			Timer = 240f;
 			Fly.gameObject.SetActive (true);
 			DiscriptionText.text = " Hero, we have an emergency somewhere in the city, please rescue the citizen to hospital immediately";
@@ -206,7 +206,7 @@ public class GamePlay : MonoBehaviour {
 		}
 
 		if (PlayerPrefs.GetInt("LevelNumber") == 6) {
-			TotalCash = 150;
+			TargetCash = 150;
 			Timer = 210f;
 			Fly.gameObject.SetActive (true);
 			DiscriptionText.text = " City police is calling for support. Hero, we need you to help them out against gangsters";
@@ -218,7 +218,7 @@ public class GamePlay : MonoBehaviour {
 
 
 		if (PlayerPrefs.GetInt("LevelNumber") == 7) {
-			TotalCash = 450;
+			TargetCash = 450;
 			Timer = 210f;
 			DiscriptionText.text = " Hero, its your duty to fly around the city and fight with criminals to provide safety";
 			Fly.gameObject.SetActive (true);
@@ -229,7 +229,7 @@ public class GamePlay : MonoBehaviour {
 
 
 		if (PlayerPrefs.GetInt("LevelNumber") == 8) {
-			TotalCash = 150;
+			TargetCash = 150;
 			Timer = 210f;
 			Fly.gameObject.SetActive (true);
 			DiscriptionText.text = "Gangster Boss is continuously making trouble in the city. Hero, teach them a lesson by fighting with them and taking them down";
@@ -239,7 +239,7 @@ public class GamePlay : MonoBehaviour {
 		}
 
 		if (PlayerPrefs.GetInt("LevelNumber") == 9) {
-			TotalCash = 210;
+			TargetCash = 210;
 			Timer = 210f;
 			Fly.gameObject.SetActive (true);
 			DiscriptionText.text = "Hero, your task to complete this level is to rescue the citizen and fight with gangster boss";
@@ -251,7 +251,7 @@ public class GamePlay : MonoBehaviour {
 
 
 		if (PlayerPrefs.GetInt("LevelNumber") == 10) {
-			TotalCash = 300;
+			TargetCash = 300;
 			Timer = 210f;
 			Fly.gameObject.SetActive (true);
 			DiscriptionText.text = "Lets have a final fight with Criminals in the given time to complete this super fighting mission";
@@ -261,7 +261,7 @@ public class GamePlay : MonoBehaviour {
 		}
 
 		if (PlayerPrefs.GetInt("LevelNumber") == 11) {
-			TotalCash = 360;
+			TargetCash = 360;
 			Timer = 400f;
 			Fly.gameObject.SetActive (true);
 			DiscriptionText.text = "Flying is best ability of Super Spider Hero, Show your flying skills by moving through the Rings";
@@ -271,7 +271,7 @@ public class GamePlay : MonoBehaviour {
 		}
 
 		if (PlayerPrefs.GetInt("LevelNumber") == 12) {
-			TotalCash = 240;
+			TargetCash = 240;
 			Timer = 400f;
 			Fly.gameObject.SetActive (true);
 			DiscriptionText.text = "Hello Spider Hero, your task is to fight with Criminals to clear this level";
@@ -281,7 +281,7 @@ public class GamePlay : MonoBehaviour {
 		}
 
 		if (PlayerPrefs.GetInt("LevelNumber") == 13) {
-			TotalCash = 540;
+			TargetCash = 540;
 			Timer = 400f;
 			Fly.gameObject.SetActive (true);
 			DiscriptionText.text = "Flying is best ability of Super Spider Hero, Show your flying skills by moving through the Rings";
@@ -291,7 +291,7 @@ public class GamePlay : MonoBehaviour {
 		}
 
 		if (PlayerPrefs.GetInt("LevelNumber") == 14) {
-			TotalCash = 300;
+			TargetCash = 300;
 			Timer = 400f;
 			Fly.gameObject.SetActive (true);
 			DiscriptionText.text = "Hello Spider Hero, your task is to fight with enemies to clear this level";
@@ -301,7 +301,7 @@ public class GamePlay : MonoBehaviour {
 		}
 
 		if (PlayerPrefs.GetInt("LevelNumber") == 15) {
-			TotalCash = 210;
+			TargetCash = 210;
 			Timer = 400f;
 			Fly.gameObject.SetActive (true);
 			DiscriptionText.text = " City police is calling for support. Hero, we need you to help them out against gangsters";
@@ -311,7 +311,7 @@ public class GamePlay : MonoBehaviour {
 		}
 
 		if (PlayerPrefs.GetInt("LevelNumber") == 16) {
-			TotalCash = 720;
+			TargetCash = 720;
 			Timer = 300f;
 			Fly.gameObject.SetActive (true);
 			DiscriptionText.text = " Flying is best ability of Super Spider Hero, Show your flying skills by moving through the points over city to complete this awesome level";
@@ -321,7 +321,7 @@ public class GamePlay : MonoBehaviour {
 		}
 
 		if (PlayerPrefs.GetInt("LevelNumber") == 17) {
-			TotalCash = 270;
+			TargetCash = 270;
 			Timer = 400f;
 			Fly.gameObject.SetActive (true);
 			DiscriptionText.text = " Hero, we have an emergency somewhere in the city, please rescue the citizen to hospital immediately";
@@ -331,7 +331,7 @@ public class GamePlay : MonoBehaviour {
 		}
 
 		if (PlayerPrefs.GetInt("LevelNumber") == 18) {
-			TotalCash = 300;
+			TargetCash = 300;
 			Timer = 400f;
 			Fly.gameObject.SetActive (true);
 			DiscriptionText.text = " Hero, we believe in your super fighting skills fight with  dangerous enemies to clear this level";
@@ -341,7 +341,7 @@ public class GamePlay : MonoBehaviour {
 		}
 
 		if (PlayerPrefs.GetInt("LevelNumber") == 19) {
-			TotalCash = 150;
+			TargetCash = 150;
 			Timer = 400f;
 			Fly.gameObject.SetActive (true);
 			DiscriptionText.text = "Gangster Boss is continuously making trouble in the city. Hero, teach them a lesson by fighting with them and taking them down";
@@ -351,7 +351,7 @@ public class GamePlay : MonoBehaviour {
 		}
 
 		if (PlayerPrefs.GetInt("LevelNumber") == 20) {
-			TotalCash = 870;
+			TargetCash = 870;
 			Timer = 400f;
 			Fly.gameObject.SetActive (true);
 			DiscriptionText.text = " Flying is best ability of Super Spider Hero, Show your flying skills by moving through the points over city to complete this awesome level";
@@ -554,7 +554,7 @@ public class GamePlay : MonoBehaviour {
 				moveBehaviourScript.Death ();
 				DeathPlayer = false;
 			}
-		} else if (Score == TotalCash) {
+		} else if (Score == TargetCash) {
 			
 			StartCoroutine (LevelComplete ());
 			if (PlayerPrefs.GetInt ("ToatalUnlockLevels") == PlayerPrefs.GetInt ("LevelNumber")) {

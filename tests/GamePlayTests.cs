@@ -28,7 +28,7 @@ public class GamePlayTests
     {
         string output = Play.Run($"click MenuManager.playlevel {level}\nshow GamePlay\nshow Player\nshow L{level}\nshow DiscriptionText\nshow Fly");
         Assert.Contains($" Timer={timer} ", output);
-        Assert.Contains($" TotalCash={target} ", output);
+        Assert.Contains($" TargetCash={target} ", output);
         Assert.Contains($"story=\"{description}", output);
         Assert.Contains($"Player, active, tag Player, at ({60 * level}.00, 10.00, 0.00)", output);
         Assert.Contains($"L{level}, active", output);
