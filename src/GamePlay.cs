@@ -647,7 +647,7 @@ public class GamePlay : MonoBehaviour {
 		Time.timeScale = 1.0f;
 		AdsManager.Instance.ShowAdmobInterstitial ();
 		Pnl = "LoadingPnl";
-		StartCoroutine (LoadingScreen1 ("Menu"));
+		StartCoroutine (LoadingScreen ("Menu"));
 	}
 
 	public void Next(){
@@ -655,7 +655,7 @@ public class GamePlay : MonoBehaviour {
 		AdsManager.Instance.LevelFailedAndClearAdsWithOutChartBoost ();
 		NextButtonClicked = true;
 		Pnl = "LoadingPnl";
-		StartCoroutine (LoadingScreen1 ("Menu"));
+		StartCoroutine (LoadingScreen ("Menu"));
 	}
 
 	public void Rate(){
@@ -715,7 +715,7 @@ public class GamePlay : MonoBehaviour {
 
 	}
 
-	IEnumerator LoadingScreen1(string level)
+	IEnumerator LoadingScreen(string level)
 	{ 
 		asyncOperation = SceneManager.LoadSceneAsync(level);
 		while(!asyncOperation.isDone)
