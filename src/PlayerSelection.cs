@@ -41,7 +41,7 @@ public class PlayerSelection : MonoBehaviour
     /// Cached copy of "TotalCoins", refreshed in Start and every frame in Update; the buy methods
     /// compare their prices against it.
     /// </summary>
-    private int abc;
+    private int totalCoins;
 
     #region
 
@@ -126,11 +126,11 @@ public class PlayerSelection : MonoBehaviour
         PlayerTextureScript = FindObjectOfType<PlayerTexture>();
         Backb.gameObject.SetActive(true);
 
-        abc = PlayerPrefs.GetInt("TotalCoins");
+        totalCoins = PlayerPrefs.GetInt("TotalCoins");
 
         var Mycanvas = GetComponent<Animator>();
 
-        // The text shows the stored balance, which is read directly and not taken from abc.
+        // The text shows the stored balance, which is read directly and not taken from totalCoins.
         TotalCoinsText.text = PlayerPrefs.GetInt("TotalCoins").ToString();
     }
 
@@ -147,9 +147,9 @@ public class PlayerSelection : MonoBehaviour
             VideoButton.GetComponent<Button>().interactable = false;
         }
 
-        // Re-reading every frame lets both abc and the label pick up any change to "TotalCoins",
-        // such as a purchase made in this class.
-        abc = PlayerPrefs.GetInt("TotalCoins");
+        // Re-reading every frame lets both totalCoins and the label pick up any change to
+        // "TotalCoins", such as a purchase made in this class.
+        totalCoins = PlayerPrefs.GetInt("TotalCoins");
         TotalCoinsText.text = PlayerPrefs.GetInt("TotalCoins").ToString();
     }
 
@@ -411,11 +411,12 @@ public class PlayerSelection : MonoBehaviour
 
     public void BuyPlayer1()
     {
-        // Price 500. With abc at 1200 the purchase goes through and the stored balance becomes
-        // 700; with abc at 300 the SorryPanel is shown and nothing is deducted.
-        if (abc >= 500)
+        // Price 500. With totalCoins at 1200 the purchase goes through and the stored balance
+        // becomes 700; with totalCoins at 300 the SorryPanel is shown and nothing is deducted.
+        if (totalCoins >= 500)
         {
-            // Deducts from the stored balance and not from abc; abc catches up on the next Update.
+            // Deducts from the stored balance and not from totalCoins; totalCoins catches up on the
+            // next Update.
             PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") - 500);
 
             SuccessPanel.gameObject.SetActive(true);
@@ -452,9 +453,9 @@ public class PlayerSelection : MonoBehaviour
 
     public void BuyPlayer2()
     {
-        // Price 1000. With abc at 1200 the stored balance drops to 200; with abc at 999 only the
-        // SorryPanel appears.
-        if (abc >= 1000)
+        // Price 1000. With totalCoins at 1200 the stored balance drops to 200; with totalCoins at
+        // 999 only the SorryPanel appears.
+        if (totalCoins >= 1000)
         {
             PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") - 1000);
 
@@ -487,12 +488,12 @@ public class PlayerSelection : MonoBehaviour
     }
 
     /// <summary>
-    /// Price 2000, the highest. With abc at 1200 this fails and shows the SorryPanel, while
+    /// Price 2000, the highest. With totalCoins at 1200 this fails and shows the SorryPanel, while
     /// BuyPlayer2 would succeed on the same balance.
     /// </summary>
     public void BuyPlayer3()
     {
-        if (abc >= 2000)
+        if (totalCoins >= 2000)
         {
             PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") - 2000);
 
