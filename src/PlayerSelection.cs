@@ -128,8 +128,6 @@ public class PlayerSelection : MonoBehaviour
 
         totalCoins = PlayerPrefs.GetInt("TotalCoins");
 
-        var Mycanvas = GetComponent<Animator>();
-
         // The text shows the stored balance, which is read directly and not taken from totalCoins.
         TotalCoinsText.text = PlayerPrefs.GetInt("TotalCoins").ToString();
     }
