@@ -1,6 +1,7 @@
 /*
  * While a Player-tagged collider is in this trigger, every frame starts a coroutine that waits one
- * second, then subtracts 15 × deltaTime from GamePlay.Health; leaving the trigger resets aa.
+ * second, then subtracts 15 × deltaTime from GamePlay.Health; leaving the trigger resets
+ * playerInWater.
  */
 using UnityEngine;
 using System.Collections;
@@ -8,7 +9,7 @@ using System.Collections;
 public class Water : MonoBehaviour {
 	GamePlay GamePlayScript;
 	// Use this for initialization
-	bool aa=false;
+	bool playerInWater=false;
 	void Start () {
 		GamePlayScript = FindObjectOfType<GamePlay>();
 	}
@@ -16,7 +17,7 @@ public class Water : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		if (aa==true) {
+		if (playerInWater==true) {
 			StartCoroutine(HealthDecrease());
 		}
 	}
@@ -25,14 +26,14 @@ public class Water : MonoBehaviour {
 		
 		if(Other.gameObject.tag=="Player")
 		{
-			aa=true;
+			playerInWater=true;
 		}
 	}
 	void OnTriggerExit(Collider Other)
 	{
 		if(Other.gameObject.tag=="Player")
 		{
-			aa=false;
+			playerInWater=false;
 		}
 	}
 	IEnumerator HealthDecrease() {
