@@ -164,7 +164,7 @@ public class MenuManager : MonoBehaviour
 		
 	}
 
-	public void playlevel(int a)
+	public void playlevel(int levelNumber)
 
     {
         Time.timeScale = 1F;
@@ -174,8 +174,8 @@ public class MenuManager : MonoBehaviour
         AdsManager.Instance.ShowAdmobInterstitial();
 
         AdsManager.Instance.ShowAdmobInterstitial();
-        PlayerPrefs.SetInt("LevelNumber", a);
-        LevelNo = a;
+        PlayerPrefs.SetInt("LevelNumber", levelNumber);
+        LevelNo = levelNumber;
         Application.LoadLevel(2);
     }
 
