@@ -8,11 +8,11 @@ public class Hospital : MonoBehaviour {
 	public GameObject hospital;
 	public GameObject Enemy;
 	public GameObject DroDes;
-	bool ScoreBoolt;
+	bool ScoreBool;
 	// Use this for initialization
 	void Start () {
 		MoveBehaviourScript = FindObjectOfType<MoveBehaviour> ();
-		ScoreBoolt = true;
+		ScoreBool = true;
 		hospital.gameObject.SetActive (true);
 	}
 	
@@ -23,10 +23,10 @@ public class Hospital : MonoBehaviour {
 
 	void OnTriggerEnter(Collider other){
 		if (other.gameObject.tag == "Player") {
-			if (ScoreBoolt == true) {
+			if (ScoreBool == true) {
 				GamePlay.Score += 30;
 			}
-			ScoreBoolt = false;
+			ScoreBool = false;
 			MoveBehaviourScript.triggerSoundT ();
 			Enemy.gameObject.SetActive (true);
 			DroDes.gameObject.SetActive (true);

@@ -3,7 +3,7 @@ using UnityEngine;
 public class Particles : MonoBehaviour
 {
     MoveBehaviour MoveBehaviourScript;
-    bool PSbool;
+    bool ScoreBool;
 
     public GameObject InGameDes, GreenPoint;
 
@@ -11,7 +11,7 @@ public class Particles : MonoBehaviour
     void Start()
     {
         MoveBehaviourScript = FindObjectOfType<MoveBehaviour>();
-        PSbool = true;
+        ScoreBool = true;
     }
 
     // Update is called once per frame
@@ -23,12 +23,12 @@ public class Particles : MonoBehaviour
     {
         if (other.gameObject.tag == "Player")
         {
-            if (PSbool)
+            if (ScoreBool)
             {
                 GamePlay.Score += 30;
             }
             
-        PSbool = false;
+        ScoreBool = false;
         Destroy(gameObject, 0);
         MoveBehaviourScript.triggerSoundT();
         gameObject.GetComponent<bl_MiniMapItem>().HideItem();

@@ -3,13 +3,13 @@ using UnityEngine;
 public class Rings : MonoBehaviour
 {
     MoveBehaviour MoveBehaviourScript;
-    bool PSbool;
+    bool ScoreBool;
     public GameObject InGameDes;
     public GameObject Enemy;
     void Start()
     {
         MoveBehaviourScript = FindObjectOfType<MoveBehaviour>();
-        PSbool = true;
+        ScoreBool = true;
         
     }
 
@@ -23,12 +23,12 @@ public class Rings : MonoBehaviour
 
         if (other.gameObject.tag == "Player")
         {
-            if (PSbool)
+            if (ScoreBool)
             {
            
                 GamePlay.Score += 30;
             }
-        PSbool = false;
+        ScoreBool = false;
         Destroy(gameObject, 0f);
         MoveBehaviourScript.triggerSoundT();
         this.gameObject.GetComponent<bl_MiniMapItem>().HideItem();
